@@ -1,0 +1,10 @@
+namespace GoogleMobileAds.Api
+{
+    public enum NativeAdType
+    {
+        /// <summary>
+        /// CustomTemplate is the only member and also the default value.
+        /// </summary>
+        CustomTemplate = 0
+    }
+}
