@@ -42,9 +42,9 @@ public class LevelSelector : MonoBehaviour
         }
 
         // Don't exceed the end of the level count
-        if (firstUncompleteLevel > totalLevels)
+        if (firstUncompleteLevel >= totalLevels)
         {
-            firstUncompleteLevel = totalLevels;
+            firstUncompleteLevel = totalLevels - 1;
         }
 
         int pageNum = 1;

@@ -35,7 +35,8 @@ public class PathDefinition : MonoBehaviour
                 direction = -1;
             }
 
-            index = index + direction;
+            // A single point wraps back to itself.
+            index = (index + direction) % Points.Length;
         }
     }
 

@@ -12,6 +12,11 @@ public class PauseMenu : MonoBehaviour
         this.titleText.text = StringTranslator.GetString(TextStrings.GamePaused);
     }
 
+    void OnEnable()
+    {
+        Time.timeScale = 0;
+    }
+
     /// <summary>
     /// The pause menu stops time by setting timeScale to 0, so every exit restores it to 1.
     /// </summary>

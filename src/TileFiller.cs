@@ -148,6 +148,11 @@ public class TileFiller : MonoBehaviour
     //main fill function
     public void Fill()
     {
+        if (!ValidateTileSet())
+        {
+            return;
+        }
+
         // Clearing first keeps repeated Fill calls from stacking new tiles on old ones.
         Clear();
         FillBounds(fillCollider.bounds);
