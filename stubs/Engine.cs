@@ -294,16 +294,21 @@ namespace UnityEngine
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
             GameObject[] objects = GameObject.scene.ToArray();
-            foreach (string methodName in new[] { "Start", "Update" })
+            // Start for each behaviour not started yet, then Update for all.
+            foreach (string pass in new[] { "Start", "Update" })
             {
                 foreach (GameObject gameObject in objects.Where(o => o.activeInHierarchy))
                 {
                     foreach (MonoBehaviour behaviour in gameObject.components.OfType<MonoBehaviour>().Where(b => b.enabled).ToArray())
                     {
-                        if (methodName == "Update" || !behaviour.started)
+                        if (!behaviour.started)
                         {
                             behaviour.started = true;
-                            behaviour.Call(methodName, null);
+                            behaviour.Call("Start", null);
+                        }
+                        if (pass == "Update")
+                        {
+                            behaviour.Call("Update", null);
                         }
                     }
                 }
