@@ -126,6 +126,13 @@ public class LevelSelector : MonoBehaviour
 
     void ChangePage(int change)
     {
+        // Queued changes stop at the first and last page.
+        int firstLevel = (this.pageNum + change - 1) * this.levelsPerPage;
+        if (firstLevel < 0 || firstLevel >= LevelData.GetNumLevels())
+        {
+            return;
+        }
+
         pageNum += change;
 
         InitPage();
