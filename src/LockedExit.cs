@@ -20,7 +20,7 @@ public class LockedExit : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
-            PlayerController player = other.gameObject.GetComponent<PlayerController>();;
+            PlayerController player = other.gameObject.GetComponent<PlayerController>();
 
             // Player collided with us! Unlock sequence is starting.
             if (this.locked && player.HasKey())
