@@ -163,16 +163,16 @@ public class LevelSelector : MonoBehaviour
         int totalLevels = LevelData.GetNumLevels();
 
         // Left options?
-        this.prevPage.gameObject.SetActive(firstLevel > 1);
+        this.prevPage.SetActive(firstLevel > 1);
 
         // Right options?
         if (lastLevel < totalLevels)
         {
-            this.nextPage.gameObject.SetActive(true);
+            this.nextPage.SetActive(true);
         }
         else
         {
-            this.nextPage.gameObject.SetActive(false);
+            this.nextPage.SetActive(false);
 
             // End of the level list, don't exceed
             lastLevel = totalLevels;
