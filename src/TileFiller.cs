@@ -160,22 +160,13 @@ public class TileFiller : MonoBehaviour
 
     bool RandomBool()
     {
-        bool result = false;
-
         // The integer upper bound is exclusive, so this yields 0 or 1 with equal odds.
-        if (Random.Range(0, 2) == 1)
-        {
-            result = true;
-        }
-
-        return result;
+        return Random.Range(0, 2) == 1;
     }
 
     int GetRandomTileIndex()
     {
-        int result = Random.Range(0, tilePrefabs.Length);
-
-        return result;
+        return Random.Range(0, tilePrefabs.Length);
     }
 
     // Update is called once per frame
