@@ -48,7 +48,7 @@ public class PathDefinition : MonoBehaviour
             return;
         }
 
-        for (int index = 1; index < Points.Length; index = index + 1)
+        for (int index = 1; index < Points.Length; index++)
         {
             Gizmos.DrawLine(Points[index - 1].position, Points[index].position);
         }
